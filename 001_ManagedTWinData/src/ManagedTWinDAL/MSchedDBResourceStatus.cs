@@ -1,0 +1,10 @@
+namespace ManagedTWinDAL
+{
+    public enum MSchedDBResourceStatus
+    {
+        sdbResourceUnassigned = 3,
+        sdbResourceDeleted = 2,
+        sdbResourceInactive = 1,
+        sdbResourceActive = 0
+    }
+}

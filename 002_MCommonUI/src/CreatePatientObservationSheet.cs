@@ -1,0 +1,45 @@
+#pragma warning disable CA1416
+using System;
+using System.Windows.Forms;
+
+namespace MCommonUI
+{
+    public class CreatePatientObservationSheet
+    {
+        private PatientObservationSheet PatientObsSheetObj;
+        public CreatePatientObservationSheet() { }
+
+        public void PatientObservationSheetPopulate(String strCurrentFileName , bool bPatObsClose)
+        {
+            bool bFormFound = false;
+            String strFormName = "PatientObservationSheet";
+
+            foreach (Form frm in Application.OpenForms)
+            {
+                if (frm.Name.Equals(strFormName))
+                {
+                    bFormFound = true;
+
+                    if (bPatObsClose)
+                    {
+                        frm.Close();
+                        return;
+                    }
+                    else
+                    {
+                        frm.BringToFront();
+                        break;
+                    }
+                }
+            }
+
+            if (!bPatObsClose && !bFormFound)
+            {
+                PatientObsSheetObj = null;
+                PatientObsSheetObj = new PatientObservationSheet(strCurrentFileName);
+                PatientObsSheetObj.Show();
+            }
+        }
+    }
+}
+#pragma warning restore CA1416
