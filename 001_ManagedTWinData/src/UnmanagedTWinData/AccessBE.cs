@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-[@MiscellaneousBits(64)]
+[MiscellaneousBits(64)]
 [DebugInfoInPDB]
 [NativeCppClass]
 [UnsafeValueType]

@@ -5,12 +5,12 @@ using Microsoft.VisualC;
 
 internal partial class Module1
 {
-    [DllImport(@"", CallingConvention = CallingConvention.Cdecl, EntryPoint = @"delete", ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = @"delete", ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     public unsafe static extern void delete(void* pointer);
 
-    [DllImport(@"", CallingConvention = CallingConvention.Cdecl, EntryPoint = @"_invalid_parameter_noinfo", ExactSpelling = false, PreserveSig = true, SetLastError = true)]
+    [DllImport(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = @"_invalid_parameter_noinfo", ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity()]
     public static extern void _invalid_parameter_noinfo();
