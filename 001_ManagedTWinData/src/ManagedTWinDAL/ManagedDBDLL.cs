@@ -90,6 +90,11 @@ public unsafe void SetSaveLCID(uint newID)
     GlobalMembers.StringTrans_SetSaveLCID(GlobalMembers.StringTrans_Instance(), newID);
 }
 
+public unsafe string GetTransString(int id, int group)
+{
+    return GlobalMembers.StringTrans_GetTransString(GlobalMembers.StringTrans_Instance(), id, group);
+}
+
     protected virtual void Dispose(bool disposing)
 {
 }

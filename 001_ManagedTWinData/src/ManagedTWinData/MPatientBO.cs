@@ -8,6 +8,7 @@ using System;
 using System.Windows.Forms;
 using ManagedPatternDAL;
 using ManagedTWinDAL;
+using static GlobalMembers;
 
 namespace ManagedTWinData
 {

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ManagedPatternDAL;
 using ManagedTWinDAL;
+using static GlobalMembers;
 
 namespace ManagedTWinData
 {
@@ -72,11 +73,10 @@ namespace ManagedTWinData
 		//----------------------
         private void Cleanup()
 		{
-			// Runs the same dispose-and-clear steps as Destroy, acting on the static instance
-			// rather than on this particular object.
+			// Clears the static instance. The instance is this object, which holds nothing else, so
+			// it is not disposed again.
 			if( m_pInstance != null ) 
 			{
-                (m_pInstance as IDisposable).Dispose();
                 m_pInstance = null;
 			}
 		} // End of Cleanup
@@ -87,20 +87,17 @@ namespace ManagedTWinData
 			// of Dispose(bool).
 			if( m_pInstance != null ) 
 			{
-                (m_pInstance as IDisposable).Dispose();
                 m_pInstance = null;
 			}
 		} // End of manDispose
 		//------------------
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bManDispose)
 		{
-			// Both branches have the same effect. The static instance, if any, is disposed and the
-			// field is set to null.
+			// Both branches have the same effect. The static field, if set, is set to null.
 			if( bManDispose )
 			{
 				if( m_pInstance != null ) 
 				{
-                    (m_pInstance as IDisposable).Dispose();
                     m_pInstance = null;
 				}
 			}
@@ -124,6 +121,15 @@ namespace ManagedTWinData
 		// Data Members for Class Attributes
 
 		private static MPatientObservation m_pInstance = null;
+
+		/// <summary>
+		/// Hands the observation time to the review program through WEEG.ini, section Review, key
+		/// ObservationPos.
+		/// </summary>
+		public static void SetPos(string pos)
+		{
+			GlobalMembers.WritePrivateProfileStringA("Review", "ObservationPos", pos, "WEEG.ini");
+		}
 
 
 	}
