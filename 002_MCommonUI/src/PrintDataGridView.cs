@@ -80,6 +80,8 @@ namespace MCommonUI
 					MessageBox.Show(MStringTrans.Instance().GetTransString(6038, 2));
 					return DialogResult.Cancel;
 				}
+				// Mono's preview leaves its own controller on the document: keep the one that prints
+				PrintController printController = m_printDocument.PrintController;
 				// Build the form
 				PrintPreviewDialog pdlg = new PrintPreviewDialog();
 				// Setting the document
@@ -88,7 +90,9 @@ namespace MCommonUI
 				pdlg.Height = 500;
 				pdlg.Width = 875;
 				// Execute the preview window
-				return pdlg.ShowDialog();
+				DialogResult result = pdlg.ShowDialog();
+				m_printDocument.PrintController = printController;
+				return result;
 			}
 			catch (System.Exception ex)
 			{
@@ -128,6 +132,15 @@ namespace MCommonUI
 			foreach (DataGridViewColumn col in m_DataGridViewToPrint.Columns)
 				if (col.Visible)
 					m_totalWidth += col.Width;
+
+			// Mono's DataGridViewColumn.InheritedStyle leaves out the grid's DefaultCellStyle, which
+			// .NET merges in: give such columns the font and colour that they inherit there.
+			foreach (DataGridViewColumn col in m_DataGridViewToPrint.Columns)
+				if (col.InheritedStyle.Font == null)
+				{
+					col.DefaultCellStyle.Font = m_DataGridViewToPrint.DefaultCellStyle.Font;
+					col.DefaultCellStyle.ForeColor = m_DataGridViewToPrint.DefaultCellStyle.ForeColor;
+				}
 
 			m_pageNo = 1;
 			m_newPage = true;
