@@ -174,7 +174,7 @@ namespace UnmanagedTWinData
         /// </summary>
         internal T Get<T>(string key)
         {
-            if (!TryGetValue(key, out object value) || value == null || value is DBNull)
+            if (!TryGetValue(key, out object value) || value == null)
                 return default(T);
             if (value is T typed)
                 return typed;
