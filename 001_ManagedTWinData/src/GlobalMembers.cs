@@ -145,11 +145,12 @@ internal static unsafe class GlobalMembers
     }
 
     /// <summary>
-    /// Adds the list data's value to the pick list of the field of that name.
+    /// Adds the list data's value to the pick list of the field of that name, in the database
+    /// that db has open.
     /// </summary>
     internal static void addListItem(TWinDBBO* db, TWinField* field, TWinListData* listData)
     {
-        MTWinDBBO.Instance().Execute("INSERT INTO PickLists (FieldID, Value) SELECT FieldID, @p1 FROM Fields WHERE Name = @p0",
+        MTWinDBBO.Execute(db, "INSERT INTO PickLists (FieldID, Value) SELECT FieldID, @p1 FROM Fields WHERE Name = @p0",
             Rec.At(field).Get<string>("Name"), Rec.At(listData).Get<string>("Value"));
     }
 

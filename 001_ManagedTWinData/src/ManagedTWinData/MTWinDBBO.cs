@@ -80,9 +80,9 @@ namespace ManagedTWinData
             return replicas;
         }
 
-        SqliteCommand Command(string sql, object[] args)
+        static SqliteCommand Command(TWinDBBO* db, string sql, object[] args)
         {
-            SqliteCommand command = Rec.At(m_pTWinBO).Get<SqliteConnection>("Connection").CreateCommand();
+            SqliteCommand command = Rec.At(db).Get<SqliteConnection>("Connection").CreateCommand();
             command.CommandText = sql;
             for (int i = 0; i < args.Length; i++)
             {
@@ -97,7 +97,7 @@ namespace ManagedTWinData
         internal List<Rec> Select(string sql, params object[] args)
         {
             var rows = new List<Rec>();
-            using (SqliteCommand command = Command(sql, args))
+            using (SqliteCommand command = Command(m_pTWinBO, sql, args))
             using (SqliteDataReader reader = command.ExecuteReader())
             {
                 while (reader.Read())
@@ -115,7 +115,15 @@ namespace ManagedTWinData
 
         internal int Execute(string sql, params object[] args)
         {
-            using (SqliteCommand command = Command(sql, args))
+            return Execute(m_pTWinBO, sql, args);
+        }
+
+        /// <summary>
+        /// Runs the statement on the database that the native record db has open.
+        /// </summary>
+        internal static int Execute(TWinDBBO* db, string sql, params object[] args)
+        {
+            using (SqliteCommand command = Command(db, sql, args))
             {
                 return command.ExecuteNonQuery();
             }
