@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using ManagedTWinData;
 using MCommonUI;
 using Xunit;
 
@@ -75,14 +76,8 @@ public class ObservationSheetTests
 
         File.WriteAllText(Path.Combine(folder, "Observation.xml"), "<PATIENTOBSERVATIONS>broken");
         Assert.Equal(new[] { "Error While retrieving Patient Observation Sheet " }, MessageBoxes.Closed(() => Open(folder)).ToArray());
-        Form refused = Application.OpenForms["PatientObservationSheet"];
-        Assert.True(refused == null || refused.IsDisposed);
-        // Mono adds a form to OpenForms after its Load, so one disposed in Load stays listed there.
-        if (refused != null)
-        {
-            typeof(FormCollection).GetMethod("Remove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(Application.OpenForms, new object[] { refused });
-        }
+        Application.DoEvents();
+        Assert.Null(Application.OpenForms["PatientObservationSheet"]);
     }
 
     [Fact]
@@ -120,5 +115,9 @@ public class ObservationSheetTests
         click.Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, 0) });
         Assert.Contains("ObservationPos=15-03-2012 22:01", Ini());
         sheet.Close();
+
+        MPatientObservation observation = MPatientObservation.Instance();
+        MPatientObservation.Destroy();
+        Assert.NotSame(observation, MPatientObservation.Instance());
     }
 }

@@ -65,7 +65,7 @@ namespace MCommonUI
         //Form Dimensions
         private int m_nStartWidth;
         /// <summary>
-        /// Together with m_nStartWidth, this holds the form's outer size at the end of the
+        /// Together with m_nStartWidth, this holds the form's client size at the end of the
         /// constructor. ResizeControls divides the client size by both values, so neither may be
         /// zero.
         /// </summary>
@@ -135,8 +135,8 @@ namespace MCommonUI
             // InitDimensions in Load. Resizing therefore always scales from the designer
             // positions.
             InitDefLoc();
-            m_nStartWidth = Width;
-            m_nStartHeight = Height;
+            m_nStartWidth = ClientRectangle.Width;
+            m_nStartHeight = ClientRectangle.Height;
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace MCommonUI
                 // Any failure in binding or column removal ends the window instead of showing a
                 // partial grid.
                 MessageBox.Show("Error While retrieving Patient Observation Sheet " , "Unable to Open File");
-                Dispose();
+                BeginInvoke(new MethodInvoker(Dispose));
             }
         }
 
@@ -440,7 +440,7 @@ namespace MCommonUI
         /// Order matters here. The file is located and, if needed, copied, then normalised, then
         /// the header values are read and the INVISIBLEDATETIME elements added. Only after that do
         /// layout restore, grid binding and checkbox restore run. Any exception shows one message
-        /// and disposes the form.
+        /// and disposes the form once the call that shows it has finished.
         /// </summary>
         private void PatientObservationSheet_Load(object sender, EventArgs e)
         {
@@ -499,7 +499,7 @@ namespace MCommonUI
                     string strShowMsgCaption = MStringTrans.Instance().GetTransString(11318, (int)Menu_ID.PatientObservations);
 
                     MessageBox.Show(strErrorMsg, strShowMsgCaption);
-                    Dispose();
+                    BeginInvoke(new MethodInvoker(Dispose));
                     return;
                 }
                 if (blnIsCDROM == true)
@@ -624,7 +624,7 @@ namespace MCommonUI
             catch (Exception excep)
             {                
                 MessageBox.Show("Error While retrieving Patient Observation Sheet " , "Unable to Open File");
-                Dispose();
+                BeginInvoke(new MethodInvoker(Dispose));
             }
         }
 
@@ -929,7 +929,7 @@ namespace MCommonUI
         /// </summary>
         private void DeleteTempXmlFile()
         {
-            if (File.Exists(m_strTestedDriveName + "\\TestPOSheet.xml"))
+            if (m_strTestedDriveName != null && File.Exists(m_strTestedDriveName + "\\TestPOSheet.xml"))
             {
                 File.Delete(m_strTestedDriveName + "\\TestPOSheet.xml");
             }
