@@ -13,7 +13,7 @@ public class XmlTests
         string folder = Path.Combine(TestDb.Dir, "studies");
         Directory.CreateDirectory(Path.Combine(folder, "one"));
         Directory.CreateDirectory(Path.Combine(folder, "two"));
-        TestDb.Scalar(PatientTests.Sql(folder));
+        TestDb.Scalar(PatientTests.Sql(folder) + "INSERT INTO Fields VALUES (10, 1, 'Height/Weight');");
         return folder;
     }
 
@@ -21,7 +21,7 @@ public class XmlTests
     public void ExportsOneStudyBesideItsFile()
     {
         string folder = Studies();
-        Assert.True(new MTWinXML().ShadowFileOneStudy("user", PatientTests.Patient, PatientTests.Study1));
+        Assert.Empty(MessageBoxes.Closed(() => Assert.True(new MTWinXML().ShadowFileOneStudy("user", PatientTests.Patient, PatientTests.Study1))));
         Assert.False(File.Exists(Path.Combine(folder, "two", "Study.xml")));
 
         XmlDocument study = new XmlDocument();
@@ -29,6 +29,7 @@ public class XmlTests
         Assert.Equal(PatientTests.Study1, study.DocumentElement.GetAttribute("RecordID"));
         Assert.Equal("Doe", study.SelectSingleNode("/TwinStudy/Patient/Demographics/Fld_LastName").InnerText);
         Assert.Equal("Medical Record #", ((XmlElement)study.SelectSingleNode("/TwinStudy/Patient/Demographics/Fld_MedicalRecordNum")).GetAttribute("DisplayName"));
+        Assert.NotNull(study.SelectSingleNode("/TwinStudy/Patient/Demographics/Fld_Height_x002F_Weight"));
         Assert.Equal("Apnea", study.SelectSingleNode("/TwinStudy/EEGData/Clinical/Fld_Diagnosis").InnerText);
         Assert.Equal("video.avi", study.SelectSingleNode("/TwinStudy/VideoData/Logbook/Fld_Filename").InnerText);
         Assert.Equal("42", study.SelectSingleNode("/TwinStudy/Summary/Arousals").InnerText);
@@ -40,12 +41,14 @@ public class XmlTests
     public void ExportsEveryStudyAndReadsTheReportBack()
     {
         string folder = Studies();
-        Assert.True(new MTWinXML().ShadowFileAllStudy("user", PatientTests.Patient));
+        TestDb.Scalar("DELETE FROM Studies WHERE Kind = 'Video'");
+        Assert.Empty(MessageBoxes.Closed(() => Assert.True(new MTWinXML().ShadowFileAllStudy("user", PatientTests.Patient))));
         Assert.True(File.Exists(Path.Combine(folder, "two", "Study.xml")));
 
         MTWinXML xml = new MTWinXML();
         xml.OpenXML(Path.Combine(folder, "one", "Study.xml"));
-        List<MReportBE> report = xml.ReadXMLIntoReport();
+        List<MReportBE> report = null;
+        Assert.Empty(MessageBoxes.Closed(() => report = xml.ReadXMLIntoReport()));
         xml.CloseXML();
         Assert.Equal(new[] { "LightsOff", "Scorer", "AHI", "Arousals" }, report.ConvertAll(f => f.Name).ToArray());
         Assert.Equal(12.5, report[2].FloatFld);

@@ -101,6 +101,7 @@ namespace MCommonUI
             try
             {
                 bool bFoundMe = false;
+                bool bAllExported = true;
 
                 MPatientBO patientBO = new MPatientBO(userID);
                 MPatientBE patientBE = patientBO.GetPatient(strPatGuid, true);
@@ -117,14 +118,14 @@ namespace MCommonUI
                     strFileName = strFileName.Remove(strFileName.LastIndexOf("\\") + 1);
                     strFileName += "Study.xml";
 
-                    ExportStudyToXML(userID, strFileName, patientBE);
+                    bAllExported &= ExportStudyToXML(userID, strFileName, patientBE);
 
                     bFoundMe = true;
                     patientBE.NextEEGStudy();
                 }
                 patientBO.Dispose();
 
-                return bFoundMe;
+                return bFoundMe && bAllExported;
             }
             catch (Exception)
             {
@@ -178,7 +179,7 @@ namespace MCommonUI
                                 strFieldName = strFieldName.Remove(strFieldName.IndexOf(')'), 1);
                             strFieldName = strFieldName.Replace("#", "Num");
                             strFieldName = "Fld_" + strFieldName;
-                            writer.WriteStartElement(strFieldName);
+                            writer.WriteStartElement(XmlConvert.EncodeName(strFieldName));
                             writer.WriteAttributeString("DisplayName", kvp.Value.Field.Name);
                             writer.WriteString(kvp.Value.StrValue);
                             writer.WriteEndElement();
@@ -211,7 +212,7 @@ namespace MCommonUI
                                 strFieldName = strFieldName.Remove(strFieldName.IndexOf(')'), 1);
                             strFieldName = strFieldName.Replace("#", "Num");
                             strFieldName = "Fld_" + strFieldName;
-                            writer.WriteStartElement(strFieldName);
+                            writer.WriteStartElement(XmlConvert.EncodeName(strFieldName));
                             writer.WriteAttributeString("DisplayName", kvp.Value.Field.Name);
                             if (kvp.Value.IsNull == false)
                             {
@@ -253,7 +254,7 @@ namespace MCommonUI
                                         strFieldName = strFieldName.Remove(strFieldName.IndexOf(')'), 1);
                                     strFieldName = strFieldName.Replace("#", "Num");
                                     strFieldName = "Fld_" + strFieldName;
-                                    writer.WriteStartElement(strFieldName);
+                                    writer.WriteStartElement(XmlConvert.EncodeName(strFieldName));
                                     writer.WriteAttributeString("DisplayName", kvp.Value.Field.Name);
                                     if (kvp.Value.IsNull == false)
                                     {
@@ -271,6 +272,7 @@ namespace MCommonUI
                         }
                     }
                     writer.WriteEndElement();
+                    currentPSGPatient.Dispose();
 
                     MReportBO currRep = new MReportBO(userID);
                     List<MReportBE> listRep = currRep.GetReport(recID.ToString());
@@ -400,7 +402,8 @@ namespace MCommonUI
                     }
                     else if ((m_xmlr.NodeType == XmlNodeType.Element) && (m_xmlr.Depth == 1))
                     {
-                        currElement++;
+                        if (!m_xmlr.IsEmptyElement)
+                            currElement++;
                         if (m_xmlr.Name == kPatientSec || m_xmlr.Name == kLogbookSec || m_xmlr.Name == kEEGSec
                             || m_xmlr.Name == kVideoSec)
                         {
@@ -533,6 +536,7 @@ namespace MCommonUI
             }
             catch (Exception)
             {
+                MessageBox.Show(MStringTrans.Instance().GetTransString(4014, 2));
                 listRep.Clear();
                 return listRep;
             }
