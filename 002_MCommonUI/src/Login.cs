@@ -230,7 +230,7 @@ namespace MCommonUI
 			using (StreamWriter myFileStream = new StreamWriter(credFilePath))
 			{
 				myFileStream.WriteLine(user.UserName);
-				myFileStream.WriteLine(user.Password);
+				myFileStream.WriteLine(user.EncryptedPassword);
 			}
 		}
 
