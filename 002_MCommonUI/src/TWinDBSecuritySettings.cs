@@ -46,11 +46,15 @@ namespace MCommonUI
             string fileName1 = sPath + "\\WEEG.ini";
 
             //Get the control of ini file
-            FileSecurity fileSS1 = File.GetAccessControl(fileName1);
-            //Add the access rule
-            fileSS1.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
-            //Set the access control
-            File.SetAccessControl(fileName1, fileSS1);
+            FileSecurity fileSS1;
+            if (File.Exists(fileName1))
+            {
+                fileSS1 = File.GetAccessControl(fileName1);
+                //Add the access rule
+                fileSS1.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                //Set the access control
+                File.SetAccessControl(fileName1, fileSS1);
+            }
 
             //Concat the actual path with name of ini file
             string fileName2 = sPath + "\\PSG Recorder.ini";
@@ -61,7 +65,7 @@ namespace MCommonUI
             {
                 fileSS2 = File.GetAccessControl(fileName2);
                 //Add the access rule
-                fileSS2.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                fileSS2.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
                 //Set the access control
                 File.SetAccessControl(fileName2, fileSS2);
             }
@@ -75,7 +79,7 @@ namespace MCommonUI
             {
                 fileSS3 = File.GetAccessControl(fileName3);
                 //Add the access rule
-                fileSS3.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                fileSS3.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
                 //Set the access control
                 File.SetAccessControl(fileName3, fileSS3);
             }
@@ -89,7 +93,7 @@ namespace MCommonUI
             {
                 fileSS4 = File.GetAccessControl(fileName4);
                 //Add the access rule
-                fileSS4.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                fileSS4.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
                 //Set the access control
                 File.SetAccessControl(fileName4, fileSS4);
             }
@@ -103,7 +107,7 @@ namespace MCommonUI
             {
                 fileSS5 = File.GetAccessControl(fileName5);
                 //Add the access rule
-                fileSS5.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                fileSS5.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
                 //Set the access control
                 File.SetAccessControl(fileName5, fileSS5);
             }
@@ -117,7 +121,7 @@ namespace MCommonUI
             {
                 fileSS6 = File.GetAccessControl(fileName6);
                 //Add the access rule
-                fileSS6.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                fileSS6.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
                 //Set the access control
                 File.SetAccessControl(fileName6, fileSS6);
             }
@@ -131,7 +135,7 @@ namespace MCommonUI
             {
                 fileSS7 = File.GetAccessControl(fileName7);
                 //Add the access rule
-                fileSS7.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.FullControl, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
+                fileSS7.AddAccessRule(new FileSystemAccessRule(userName, FileSystemRights.Modify, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow));
                 //Set the access control
                 File.SetAccessControl(fileName7, fileSS7);
             }
