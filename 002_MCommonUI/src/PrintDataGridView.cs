@@ -91,6 +91,7 @@ namespace MCommonUI
 				pdlg.Width = 875;
 				// Execute the preview window
 				DialogResult result = pdlg.ShowDialog();
+				pdlg.Dispose();
 				m_printDocument.PrintController = printController;
 				return result;
 			}
@@ -174,7 +175,7 @@ namespace MCommonUI
 					{
 						double columnActualWidth = (Convert.ToDouble(col.Width) / m_totalWidth) * m_totalWidth * (Convert.ToDouble(e.MarginBounds.Width) / m_totalWidth);
 						columnWidth = Convert.ToInt32(Math.Floor(columnActualWidth));
-						m_pageHeight = Convert.ToInt32(e.Graphics.MeasureString(col.HeaderText, col.InheritedStyle.Font, columnWidth).Height) + 11;
+						m_pageHeight = Math.Max(m_pageHeight, Convert.ToInt32(e.Graphics.MeasureString(col.HeaderText, col.InheritedStyle.Font, columnWidth).Height) + 11);
 
 						m_columnLefts.Add(rightMargin);
 						m_columnWidths.Add(columnWidth);
@@ -190,8 +191,8 @@ namespace MCommonUI
 				// define the current row
 				DataGridViewRow row = m_DataGridViewToPrint.Rows[m_rowPos];
 
-				// Checks whether the row can be printed on the remaining page space
-				if (topMargin + m_pageHeight >= e.MarginBounds.Height + e.MarginBounds.Top)
+				// Checks whether the row, printed below the current position, fits on the remaining page space
+				if (topMargin + 2 * m_pageHeight > e.MarginBounds.Height + e.MarginBounds.Top)
 				{
 					DrawFooter(e, rowsPrinted);
 					m_newPage = true;
@@ -207,8 +208,9 @@ namespace MCommonUI
 				if (m_newPage)
 				{
 					// Page Title
-					e.Graphics.DrawString(m_pageHeader, new Font(m_DataGridViewToPrint.Font, FontStyle.Bold), Brushes.Black,
-									e.MarginBounds.Left, e.MarginBounds.Top - e.Graphics.MeasureString(m_pageHeader, new Font(m_DataGridViewToPrint.Font, FontStyle.Bold), e.MarginBounds.Width).Height - 26);
+					using (Font titleFont = new Font(m_DataGridViewToPrint.Font, FontStyle.Bold))
+						e.Graphics.DrawString(m_pageHeader, titleFont, Brushes.Black,
+									e.MarginBounds.Left, e.MarginBounds.Top - e.Graphics.MeasureString(m_pageHeader, titleFont, e.MarginBounds.Width).Height - 26);
 					if (m_Query != "")
 					{
 						Font queryFont = new Font(m_DataGridViewToPrint.Font, FontStyle.Regular);
@@ -217,6 +219,7 @@ namespace MCommonUI
 						int rectHeight = queryFont.Height * (queryStrSize.Width / rectWidth + 1);
 						Rectangle rect = new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top - 13, rectWidth, rectHeight);
 						e.Graphics.DrawString(m_Query, queryFont, Brushes.Black, rect);
+						queryFont.Dispose();
 						topMargin = e.MarginBounds.Top + rectHeight;
 					}
 					else
@@ -230,10 +233,11 @@ namespace MCommonUI
 					{
 						if (GridCol.Visible)
 						{
-							e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight));
+							e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight));
 							e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight));
-							e.Graphics.DrawString(GridCol.HeaderText, GridCol.InheritedStyle.Font, new SolidBrush(GridCol.InheritedStyle.ForeColor),
-								new RectangleF(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight), m_stringFormat);
+							using (SolidBrush headerBrush = new SolidBrush(GridCol.InheritedStyle.ForeColor))
+								e.Graphics.DrawString(GridCol.HeaderText, GridCol.InheritedStyle.Font, headerBrush,
+									new RectangleF(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight), m_stringFormat);
 							i++;
 						}
 					}
@@ -252,8 +256,9 @@ namespace MCommonUI
 						if (cell.Value != null)
 							sCellValue = cell.Value.ToString();
 
-						e.Graphics.DrawString(sCellValue, cell.InheritedStyle.Font, new SolidBrush(cell.InheritedStyle.ForeColor),
-							new RectangleF(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_pageHeight), m_stringFormat);
+						using (SolidBrush cellBrush = new SolidBrush(cell.InheritedStyle.ForeColor))
+							e.Graphics.DrawString(sCellValue, cell.InheritedStyle.Font, cellBrush,
+								new RectangleF(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_pageHeight), m_stringFormat);
 						e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_pageHeight));
 						j++;
 					}                        
