@@ -47,7 +47,11 @@ namespace ManagedTWinData
 		public void RegisterForProgress( MProgressEvent progressEvent )
 		{	
 			// The field keeps a reference to the listener, so the garbage collector keeps it alive
-			// for as long as this wrapper stays registered.
+			// for as long as this wrapper stays registered. A listener registered before is released.
+			if( m_pProgressListener != null )
+			{
+				m_pProgressListener.EventHandle.Free();
+			}
 			m_pProgressListener = new MProgress( progressEvent );
 			
 			patientBORegisterForProgress( m_pPatBO, m_pProgressListener );
