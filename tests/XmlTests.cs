@@ -13,7 +13,8 @@ public class XmlTests
         string folder = Path.Combine(TestDb.Dir, "studies");
         Directory.CreateDirectory(Path.Combine(folder, "one"));
         Directory.CreateDirectory(Path.Combine(folder, "two"));
-        TestDb.Scalar(PatientTests.Sql(folder) + "INSERT INTO Fields VALUES (10, 1, 'Height/Weight');");
+        TestDb.Scalar(PatientTests.Sql(folder) + "INSERT INTO Fields VALUES (10, 1, 'Height/Weight');" +
+            $"INSERT INTO ReportFields (RecordID, SectionName, Name, DisplayName, Type) VALUES ('{PatientTests.Study1}', 'Summary', 'Notes', 'Notes', 0);");
         return folder;
     }
 
@@ -50,7 +51,7 @@ public class XmlTests
         List<MReportBE> report = null;
         Assert.Empty(MessageBoxes.Closed(() => report = xml.ReadXMLIntoReport()));
         xml.CloseXML();
-        Assert.Equal(new[] { "LightsOff", "Scorer", "AHI", "Arousals" }, report.ConvertAll(f => f.Name).ToArray());
+        Assert.Equal(new[] { "LightsOff", "Scorer", "AHI", "Arousals", "Notes" }, report.ConvertAll(f => f.Name).ToArray());
         Assert.Equal(12.5, report[2].FloatFld);
         Assert.Equal(new System.DateTime(2012, 3, 15, 22, 15, 0), report[0].DateTimeFld);
         Assert.Equal(PatientTests.Study1, report[3].RecordID.ToString());

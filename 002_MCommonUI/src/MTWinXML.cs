@@ -469,7 +469,7 @@ namespace MCommonUI
                                     return listRep;
                             }
                         }
-                        if ((m_xmlr.NodeType == XmlNodeType.EndElement) && (m_xmlr.Depth == 2) && (currElement == 1))
+                        if ((m_xmlr.NodeType == XmlNodeType.EndElement || m_xmlr.IsEmptyElement) && (m_xmlr.Depth == 2) && (currElement == 1))
                         {
                             listRep.Add(rptBE);
                         }
