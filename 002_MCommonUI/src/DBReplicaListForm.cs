@@ -7,6 +7,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using ManagedTWinDAL;
 
 namespace MCommonUI
 {
@@ -22,11 +23,11 @@ namespace MCommonUI
 
         private void LoadLanguageStrings()
         {
-            this.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString(6046, 2); // Replicated Databases
-            m_ProceedButton.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString(6047, 2); // Proceed
-            m_CancelButton.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString(6020, 2); // Cancel
-            m_RefreshButton.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString(6048, 2); // Refresh List
-            m_InstructionsLabel.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString(6049, 2);
+            this.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_REPLICATEDDATABASES, (int)tag_TWinIDs.kSZIDG_GEN); // Replicated Databases
+            m_ProceedButton.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_PROCEEDBTN, (int)tag_TWinIDs.kSZIDG_GEN); // Proceed
+            m_CancelButton.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_CANCELBTN, (int)tag_TWinIDs.kSZIDG_GEN); // Cancel
+            m_RefreshButton.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_REFRESHBTN, (int)tag_TWinIDs.kSZIDG_GEN); // Refresh List
+            m_InstructionsLabel.Text = ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_REPLICATEDINSTRUCTIONS, (int)tag_TWinIDs.kSZIDG_GEN);
         }
 
         public string Title
@@ -51,9 +52,9 @@ namespace MCommonUI
 
                 // Columns are looked up by translated header text, so the table's column names
                 // must match these strings; an unmatched name yields null and this line throws.
-                m_ReplicasDataGridView.Columns[ManagedTWinDAL.MStringTrans.Instance().GetTransString(2080, 2)].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-                m_ReplicasDataGridView.Columns[ManagedTWinDAL.MStringTrans.Instance().GetTransString(2081, 2)].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                m_ReplicasDataGridView.Columns[ManagedTWinDAL.MStringTrans.Instance().GetTransString(2082, 2)].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+                m_ReplicasDataGridView.Columns[ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_MACHINENAMECOL, (int)tag_TWinIDs.kSZIDG_GEN)].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+                m_ReplicasDataGridView.Columns[ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_FILELOCATIONCOL, (int)tag_TWinIDs.kSZIDG_GEN)].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                m_ReplicasDataGridView.Columns[ManagedTWinDAL.MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LASTSYNCDATECOL, (int)tag_TWinIDs.kSZIDG_GEN)].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             }
         }
 

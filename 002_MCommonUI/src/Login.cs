@@ -191,7 +191,7 @@ namespace MCommonUI
 					}
 					else
 					{
-						MessageBox.Show(MStringTrans.Instance().GetTransString(11142, 4));
+						MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_LOGININSUFPRIVILEGES, (int)tag_TWinIDs.kSZIDG_ERROR));
 					}
 				}
 				else
@@ -200,7 +200,7 @@ namespace MCommonUI
 					// This forces the secure login screen to appear next time.
 					DeleteCredentials(credFileName);
 
-					MessageBox.Show(MStringTrans.Instance().GetTransString(11143, 4));
+					MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_LOGININVALID, (int)tag_TWinIDs.kSZIDG_ERROR));
 				}
 			}
 
@@ -256,11 +256,11 @@ namespace MCommonUI
 		/// </summary>
 		private void LoadLanguage()
 		{
-			this.Text = MStringTrans.Instance().GetTransString(6030, 2);
-			labelUsername.Text = MStringTrans.Instance().GetTransString(6031, 2);
-			labelPassword.Text = MStringTrans.Instance().GetTransString(6032, 2);
-			buttonLogin.Text = MStringTrans.Instance().GetTransString(6033, 2);
-			buttonExit.Text = MStringTrans.Instance().GetTransString(6034, 2);
+			this.Text = MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LGNLOGINTITLE, (int)tag_TWinIDs.kSZIDG_GEN);
+			labelUsername.Text = MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LGNUSERNAMELBL, (int)tag_TWinIDs.kSZIDG_GEN);
+			labelPassword.Text = MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LGNPASSLBL, (int)tag_TWinIDs.kSZIDG_GEN);
+			buttonLogin.Text = MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LGNLOGINBTN, (int)tag_TWinIDs.kSZIDG_GEN);
+			buttonExit.Text = MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LGNEXITBTN, (int)tag_TWinIDs.kSZIDG_GEN);
 		}
 
 		private void buttonLogin_Click(object sender, EventArgs e)
@@ -284,12 +284,12 @@ namespace MCommonUI
 				}
 				else
 				{
-					MessageBox.Show(MStringTrans.Instance().GetTransString(11142, 4));
+					MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_LOGININSUFPRIVILEGES, (int)tag_TWinIDs.kSZIDG_ERROR));
 				}
 			}
 			else
 			{
-				MessageBox.Show(MStringTrans.Instance().GetTransString(11143, 4));
+				MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_LOGININVALID, (int)tag_TWinIDs.kSZIDG_ERROR));
 			}
 
 			buttonExit.Enabled = true;

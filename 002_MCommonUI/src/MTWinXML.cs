@@ -86,8 +86,8 @@ namespace MCommonUI
             catch (Exception)
             {
 #pragma warning disable CA2200
-                string str1 = MStringTrans.Instance().GetTransString(1052, 4);
-                string str2 = MStringTrans.Instance().GetTransString(1051, 4);
+                string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_SHADOWFILEFAILED, (int)tag_TWinIDs.kSZIDG_ERROR);
+                string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_CREATESHADOWFILE, (int)tag_TWinIDs.kSZIDG_ERROR);
                 MessageBox.Show(str1 + strFileName, str2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 #pragma warning restore CA2200
                 return false;
@@ -130,8 +130,8 @@ namespace MCommonUI
             catch (Exception)
             {
 #pragma warning disable CA2200
-                string str1 = MStringTrans.Instance().GetTransString(1052, 4);
-                string str2 = MStringTrans.Instance().GetTransString(1051, 4);
+                string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_SHADOWFILEFAILED, (int)tag_TWinIDs.kSZIDG_ERROR);
+                string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_CREATESHADOWFILE, (int)tag_TWinIDs.kSZIDG_ERROR);
                 MessageBox.Show(str1 + strFileName, str2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 #pragma warning restore CA2200
                 return false;
@@ -332,8 +332,8 @@ namespace MCommonUI
             catch (Exception)
             {
 #pragma warning disable CA2200
-                string str1 = MStringTrans.Instance().GetTransString(1052, 4);
-                string str2 = MStringTrans.Instance().GetTransString(1051, 4);
+                string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_SHADOWFILEFAILED, (int)tag_TWinIDs.kSZIDG_ERROR);
+                string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_CREATESHADOWFILE, (int)tag_TWinIDs.kSZIDG_ERROR);
                 MessageBox.Show(str1 + path, str2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 #pragma warning restore CA2200
                 return false;
@@ -386,8 +386,8 @@ namespace MCommonUI
                         catch (Exception)
                         {
 #pragma warning disable CA2200
-                            string str1 = MStringTrans.Instance().GetTransString(1068, 4);
-                            string str2 = MStringTrans.Instance().GetTransString(1069, 4);
+                            string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLSLEEPIMPORT, (int)tag_TWinIDs.kSZIDG_ERROR);
+                            string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLVERSIONOLD, (int)tag_TWinIDs.kSZIDG_ERROR);
                             MessageBox.Show(str2, str1, MessageBoxButtons.OK, MessageBoxIcon.Error);
 #pragma warning restore CA2200
                             listRep.Clear();
@@ -461,8 +461,8 @@ namespace MCommonUI
                                     break;
                                 default:
 #pragma warning disable CA2200
-                                    string str1 = MStringTrans.Instance().GetTransString(1068, 4);
-                                    string str2 = MStringTrans.Instance().GetTransString(1070, 4);
+                                    string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLSLEEPIMPORT, (int)tag_TWinIDs.kSZIDG_ERROR);
+                                    string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLTYPEMISSING, (int)tag_TWinIDs.kSZIDG_ERROR);
                                     MessageBox.Show(str2, str1, MessageBoxButtons.OK, MessageBoxIcon.Error);
 #pragma warning restore CA2200
                                     listRep.Clear();
@@ -520,8 +520,8 @@ namespace MCommonUI
                             catch (Exception)
                             {
 #pragma warning disable CA2200
-                                string str1 = MStringTrans.Instance().GetTransString(1068, 4);
-                                string str2 = MStringTrans.Instance().GetTransString(1071, 4);
+                                string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLSLEEPIMPORT, (int)tag_TWinIDs.kSZIDG_ERROR);
+                                string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLTYPEMISMATCH, (int)tag_TWinIDs.kSZIDG_ERROR);
                                 MessageBox.Show(str2, str1, MessageBoxButtons.OK, MessageBoxIcon.Error);
 #pragma warning restore CA2200
                                 listRep.Clear();
@@ -531,12 +531,12 @@ namespace MCommonUI
                     }
                 }
                 if (0 >= listRep.Count)
-                    MessageBox.Show(MStringTrans.Instance().GetTransString(4014, 2));
+                    MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_EXPIMPORTXMLFAILED, (int)tag_TWinIDs.kSZIDG_GEN));
                 return listRep;
             }
             catch (Exception)
             {
-                MessageBox.Show(MStringTrans.Instance().GetTransString(4014, 2));
+                MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_EXPIMPORTXMLFAILED, (int)tag_TWinIDs.kSZIDG_GEN));
                 listRep.Clear();
                 return listRep;
             }

@@ -495,8 +495,8 @@ namespace MCommonUI
                 // translated message and caption and closes without reading anything.
                 if ((blnIsCDROM == true)&& (blnIsWritable == false))
                 {
-                    string strErrorMsg = MStringTrans.Instance().GetTransString(11317, (int)Menu_ID.PatientObservations);
-                    string strShowMsgCaption = MStringTrans.Instance().GetTransString(11318, (int)Menu_ID.PatientObservations);
+                    string strErrorMsg = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_PATIENT_OBSERVATION_ERROR, (int)Menu_ID.PatientObservations);
+                    string strShowMsgCaption = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_PATIENT_OBSERVATION_ERROR_CAPTION, (int)Menu_ID.PatientObservations);
 
                     MessageBox.Show(strErrorMsg, strShowMsgCaption);
                     BeginInvoke(new MethodInvoker(Dispose));

@@ -39,7 +39,7 @@ namespace MCommonUI
 		{
 			if (m_DataGridViewToPrint.Rows.Count == 0)
 			{
-				MessageBox.Show(MStringTrans.Instance().GetTransString(6038, 2));
+				MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_NODATATOPRINT, (int)tag_TWinIDs.kSZIDG_GEN));
 				return;
 			}
 
@@ -49,7 +49,7 @@ namespace MCommonUI
 			}
 			catch (System.Exception ex)
 			{
-				MessageBox.Show(MStringTrans.Instance().GetTransString(11138, 4) + ex.Message, MStringTrans.Instance().GetTransString(11139, 4), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_ERRORTITLE, (int)tag_TWinIDs.kSZIDG_ERROR) + ex.Message, MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_EXPDBXERROR, (int)tag_TWinIDs.kSZIDG_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace MCommonUI
 			{
 				if (m_DataGridViewToPrint.Rows.Count == 0)
 				{
-					MessageBox.Show(MStringTrans.Instance().GetTransString(6038, 2));
+					MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_NODATATOPRINT, (int)tag_TWinIDs.kSZIDG_GEN));
 					return DialogResult.Cancel;
 				}
 				// Mono's preview leaves its own controller on the document: keep the one that prints
@@ -97,7 +97,7 @@ namespace MCommonUI
 			}
 			catch (System.Exception ex)
 			{
-				MessageBox.Show(MStringTrans.Instance().GetTransString(11138, 4) + ex.Message, MStringTrans.Instance().GetTransString(11139, 4), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_ERRORTITLE, (int)tag_TWinIDs.kSZIDG_ERROR) + ex.Message, MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_EXPDBXERROR, (int)tag_TWinIDs.kSZIDG_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return DialogResult.Cancel;
 			}
 		}

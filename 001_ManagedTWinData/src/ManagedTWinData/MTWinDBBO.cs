@@ -70,9 +70,9 @@ namespace ManagedTWinData
         public DataTable GetDatabaseReplicaList()
         {
             DataTable replicas = new DataTable("Replicas");
-            replicas.Columns.Add(MStringTrans.Instance().GetTransString(2080, 2));
-            replicas.Columns.Add(MStringTrans.Instance().GetTransString(2081, 2));
-            replicas.Columns.Add(MStringTrans.Instance().GetTransString(2082, 2));
+            replicas.Columns.Add(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_MACHINENAMECOL, (int)tag_TWinIDs.kSZIDG_GEN));
+            replicas.Columns.Add(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_FILELOCATIONCOL, (int)tag_TWinIDs.kSZIDG_GEN));
+            replicas.Columns.Add(MStringTrans.Instance().GetTransString((int)tag_TWinGenIDs.kSZIDGEN_LASTSYNCDATECOL, (int)tag_TWinIDs.kSZIDG_GEN));
             foreach (Rec row in Select("SELECT MachineName, FileLocation, LastSyncDate FROM Replicas ORDER BY MachineName"))
             {
                 replicas.Rows.Add(row["MachineName"], row["FileLocation"], row["LastSyncDate"]);
