@@ -12,7 +12,7 @@ using ManagedPatternDAL;
 using ManagedTWinData;
 using UnmanagedTWinData;
 
-internal static unsafe class GlobalMembers
+internal static unsafe partial class GlobalMembers
 {
     /// <summary>
     /// Copies the source record's values into the target record, which must already exist.

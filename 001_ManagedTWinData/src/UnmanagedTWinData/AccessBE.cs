@@ -11,7 +11,7 @@ using Microsoft.VisualC;
 public struct AccessBE
 {
     [SpecialName]
-    public static unsafe void AssignFrom(AccessBE* target, AccessBE* source) => Module1.bau(target, source);
+    public static unsafe void AssignFrom(AccessBE* target, AccessBE* source) => GlobalMembers.AssignAccessBE(target, source);
     [SpecialName]
-    public static unsafe void Destroy(AccessBE* target) => Module1.bav(target);
+    public static unsafe void Destroy(AccessBE* target) => GlobalMembers.DestroyAccessBE(target);
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using Microsoft.VisualC;
 
-internal partial class Module1
+internal static partial class GlobalMembers
 {
     [DllImport(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = @"delete", ExactSpelling = false, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -16,50 +16,50 @@ internal partial class Module1
     public static extern void _invalid_parameter_noinfo();
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AreEqualHandles(std.fr.fs* left, std.fr.fs* right)
+    internal unsafe static bool AreDifferentHandles(std.HandleList.Iterator* left, std.HandleList.Iterator* right)
     {
-        uint owner = (uint)(*(int*)left);
-        if (owner == 0u || (int)owner != *(int*)right)
+        int owner = *(int*)left;
+        if (owner == 0 || owner != *(int*)right)
         {
             _invalid_parameter_noinfo();
         }
-        return (*(int*)(checked((nint)unchecked((ulong)left + 4uL))) == *(int*)(checked((nint)unchecked((ulong)right + 4uL))) ? (byte)1 : (byte)0) == 0;
+        return *((int*)left + 1) != *((int*)right + 1);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AreEqualViews(std.fu.fv* left, std.fu.fv* right)
+    internal unsafe static bool AreDifferentViews(std.ViewList.Iterator* left, std.ViewList.Iterator* right)
     {
-        uint owner = (uint)(*(int*)left);
-        if (owner == 0u || (int)owner != *(int*)right)
+        int owner = *(int*)left;
+        if (owner == 0 || owner != *(int*)right)
         {
             _invalid_parameter_noinfo();
         }
-        return (*(int*)(checked((nint)unchecked((ulong)left + 4uL))) == *(int*)(checked((nint)unchecked((ulong)right + 4uL))) ? (byte)1 : (byte)0) == 0;
+        return *((int*)left + 1) != *((int*)right + 1);
     }
 
-    internal unsafe static void ReleaseBuffer(std.fx* buffer)
+    internal unsafe static void ReleaseBuffer(std.Buffer* buffer)
     {
-        azt(buffer);
-        delete(*(void**)(checked((nint)unchecked((ulong)buffer + 4uL))));
-        *(int*)(checked((nint)unchecked((ulong)buffer + 4uL))) = 0;
+        DestroyBufferElements(buffer);
+        delete(*(void**)((byte*)buffer + 4));
+        *((int*)buffer + 1) = 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AreEqualIterators(std.fx.fy* left, std.fx.fy* right)
+    internal unsafe static bool AreDifferentIterators(std.Buffer.Iterator* left, std.Buffer.Iterator* right)
     {
-        uint owner = (uint)(*(int*)left);
-        if (owner == 0u || (int)owner != *(int*)right)
+        int owner = *(int*)left;
+        if (owner == 0 || owner != *(int*)right)
         {
             _invalid_parameter_noinfo();
         }
-        return (*(int*)(checked((nint)unchecked((ulong)left + 4uL))) == *(int*)(checked((nint)unchecked((ulong)right + 4uL))) ? (byte)1 : (byte)0) == 0;
+        return *((int*)left + 1) != *((int*)right + 1);
     }
 
-    internal unsafe static void* ScalarDelete(std.gd* instance, uint flags)
+    internal unsafe static void* ScalarDelete(std.RangeList* instance, uint flags)
     {
-        azy(instance);
-        delete(*(void**)(checked((nint)unchecked((ulong)instance + 4uL))));
-        *(int*)(checked((nint)unchecked((ulong)instance + 4uL))) = 0;
+        DestroyRangeListElements(instance);
+        delete(*(void**)((byte*)instance + 4));
+        *((int*)instance + 1) = 0;
         if ((flags & 1) != 0)
         {
             delete(instance);
@@ -68,14 +68,14 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AreEqualRanges(std.gd.ge* left, std.gd.ge* right)
+    internal unsafe static bool AreDifferentRanges(std.RangeList.Iterator* left, std.RangeList.Iterator* right)
     {
-        uint owner = (uint)(*(int*)left);
-        if (owner == 0u || (int)owner != *(int*)right)
+        int owner = *(int*)left;
+        if (owner == 0 || owner != *(int*)right)
         {
             _invalid_parameter_noinfo();
         }
-        return (*(int*)(checked((nint)unchecked((ulong)left + 4uL))) == *(int*)(checked((nint)unchecked((ulong)right + 4uL))) ? (byte)1 : (byte)0) == 0;
+        return *((int*)left + 1) != *((int*)right + 1);
     }
 }
 
@@ -89,9 +89,9 @@ namespace std
     internal unsafe struct ProxyBlock
     {
         [SpecialName]
-        public static void AssignFromBlock(ProxyBlock* target, ProxyBlock* source) => Module1.bai(target, source);
+        public static void AssignFromBlock(ProxyBlock* target, ProxyBlock* source) => GlobalMembers.AssignProxyBlock(target, source);
 
         [SpecialName]
-        public static void DestroyBlock(ProxyBlock* target) => Module1.baj(target);
+        public static void DestroyBlock(ProxyBlock* target) => GlobalMembers.DestroyProxyBlock(target);
     }
 }
