@@ -1,4 +1,3 @@
-#pragma warning disable CA1416
 using System;
 using System.Windows.Forms;
 
@@ -42,4 +41,3 @@ namespace MCommonUI
         }
     }
 }
-#pragma warning restore CA1416

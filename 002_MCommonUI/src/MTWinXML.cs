@@ -85,11 +85,9 @@ namespace MCommonUI
             }
             catch (Exception)
             {
-#pragma warning disable CA2200
                 string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_SHADOWFILEFAILED, (int)tag_TWinIDs.kSZIDG_ERROR);
                 string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_CREATESHADOWFILE, (int)tag_TWinIDs.kSZIDG_ERROR);
                 MessageBox.Show(str1 + strFileName, str2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-#pragma warning restore CA2200
                 return false;
             }
         }
@@ -129,11 +127,9 @@ namespace MCommonUI
             }
             catch (Exception)
             {
-#pragma warning disable CA2200
                 string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_SHADOWFILEFAILED, (int)tag_TWinIDs.kSZIDG_ERROR);
                 string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_CREATESHADOWFILE, (int)tag_TWinIDs.kSZIDG_ERROR);
                 MessageBox.Show(str1 + strFileName, str2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-#pragma warning restore CA2200
                 return false;
             }
         }
@@ -331,11 +327,9 @@ namespace MCommonUI
             }
             catch (Exception)
             {
-#pragma warning disable CA2200
                 string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_SHADOWFILEFAILED, (int)tag_TWinIDs.kSZIDG_ERROR);
                 string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_CREATESHADOWFILE, (int)tag_TWinIDs.kSZIDG_ERROR);
                 MessageBox.Show(str1 + path, str2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-#pragma warning restore CA2200
                 return false;
             }
             return true;
@@ -385,11 +379,9 @@ namespace MCommonUI
                         }
                         catch (Exception)
                         {
-#pragma warning disable CA2200
                             string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLSLEEPIMPORT, (int)tag_TWinIDs.kSZIDG_ERROR);
                             string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLVERSIONOLD, (int)tag_TWinIDs.kSZIDG_ERROR);
                             MessageBox.Show(str2, str1, MessageBoxButtons.OK, MessageBoxIcon.Error);
-#pragma warning restore CA2200
                             listRep.Clear();
                             return listRep;
                         }
@@ -460,11 +452,9 @@ namespace MCommonUI
                                     rptBE.Type = (int) MReportBE.reportTypes.Datetime;
                                     break;
                                 default:
-#pragma warning disable CA2200
                                     string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLSLEEPIMPORT, (int)tag_TWinIDs.kSZIDG_ERROR);
                                     string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLTYPEMISSING, (int)tag_TWinIDs.kSZIDG_ERROR);
                                     MessageBox.Show(str2, str1, MessageBoxButtons.OK, MessageBoxIcon.Error);
-#pragma warning restore CA2200
                                     listRep.Clear();
                                     return listRep;
                             }
@@ -519,11 +509,9 @@ namespace MCommonUI
                             }
                             catch (Exception)
                             {
-#pragma warning disable CA2200
                                 string str1 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLSLEEPIMPORT, (int)tag_TWinIDs.kSZIDG_ERROR);
                                 string str2 = MStringTrans.Instance().GetTransString((int)tag_TWinErrIDs.kSZIDERR_XMLTYPEMISMATCH, (int)tag_TWinIDs.kSZIDG_ERROR);
                                 MessageBox.Show(str2, str1, MessageBoxButtons.OK, MessageBoxIcon.Error);
-#pragma warning restore CA2200
                                 listRep.Clear();
                                 return listRep;
                             }

@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices.Expando;
 namespace ManagedTWinDAL
 {
 	public enum MHL7ReportStatus

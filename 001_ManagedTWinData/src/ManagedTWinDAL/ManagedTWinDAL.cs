@@ -6,8 +6,6 @@
  * code that stores or compares the raw integers keeps matching. Neither enum holds state or
  * behavior.
  */
-using ManagedTWinData;
-using System.Windows.Forms;
 
 namespace ManagedTWinDAL
 {

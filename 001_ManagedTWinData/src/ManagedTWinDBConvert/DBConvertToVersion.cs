@@ -2,8 +2,6 @@
  * Lists database conversion targets as ascending numbers 0 to 9, so comparisons follow the
  * declared order.
  */
-using ManagedTWinData;
-using System.Windows.Forms;
 namespace ManagedTWinDBConvert
 {
     public enum DBConvertToVersion
