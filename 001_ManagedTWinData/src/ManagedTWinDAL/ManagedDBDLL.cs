@@ -47,11 +47,7 @@ public static void Destroy()
 {
     if (m_pInstance != null)
     {
-        IDisposable imd = m_pInstance as IDisposable;
-        if (imd != null)
-        {
-            imd.Dispose();
-        }
+        m_pInstance.Dispose();
         m_pInstance = null;
     }
 }// end destroy

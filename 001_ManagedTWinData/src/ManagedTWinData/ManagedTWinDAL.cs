@@ -64,7 +64,7 @@ namespace ManagedTWinData
 			// Does nothing when no instance exists.
 			if( m_pInstance != null ) 
 			{
-                (m_pInstance as IDisposable).Dispose();
+                m_pInstance.Dispose();
 				// Clearing the static field is what lets the next Instance call construct a fresh
 				// object.
 				m_pInstance = null;
@@ -1486,8 +1486,6 @@ namespace ManagedTWinData
 		{
 			// In this three-argument form the caller's upgradeNeeded goes straight to the
 			// constructor. m_UpgradeNeeded is written here but never read.
-			MTWinDBUpgradeRequiredException exception = null;
-
 			// A blocked request always disposes any existing instance first, so it gets a newly
 			// constructed one. A request that isn't blocked reuses whatever exists.
 			if( blocked && m_pInstance != null ) 
@@ -1508,13 +1506,12 @@ namespace ManagedTWinData
 				{
 					// The failed construction never reached the assignment, so m_pInstance is
 					// still null and the next call tries again.
-					exception = upgradeEx;
 					// Recording the upgrade requirement makes later calls of the shorter overloads
 					// pass true into a constructor.
 					m_UpgradeNeeded = true;
 					
 					// The caller receives the exception and no instance is returned.
-					throw exception;
+					throw upgradeEx;
 				}
 			}
 
@@ -1526,8 +1523,6 @@ namespace ManagedTWinData
 		{
 			// In this two-argument form, m_UpgradeNeeded decides between the three-argument
 			// constructor with true and the plain two-argument constructor.
-			MTWinDBUpgradeRequiredException exception = null;
-
 			if( blocked && m_pInstance != null ) 
 			{
 				Destroy();
@@ -1551,12 +1546,11 @@ namespace ManagedTWinData
 				}
 				catch(MTWinDBUpgradeRequiredException upgradeEx)
 				{
-					exception = upgradeEx;
 					m_UpgradeNeeded = true;
 					
 					// The flag stays set after the throw, so every later construction through this
 					// overload takes the upgrade branch.
-					throw exception;
+					throw upgradeEx;
 				}
 			}
 
@@ -1567,8 +1561,6 @@ namespace ManagedTWinData
 		{
 			// In this one-argument form, a set flag leads to the two-bool constructor with true as
 			// its second argument, and otherwise to the one-bool constructor.
-			MTWinDBUpgradeRequiredException exception = null;
-
 			if( blocked && m_pInstance != null ) 
 			{
 				// The same reset rule as the other overloads applies: a blocked call always gets a
@@ -1592,12 +1584,11 @@ namespace ManagedTWinData
 				}
 				catch(MTWinDBUpgradeRequiredException upgradeEx)
 				{
-					exception = upgradeEx;
 					// The flag is set before rethrowing, so the next shorter-overload call takes
 					// the upgrade branch.
 					m_UpgradeNeeded = true;
 					
-					throw exception;
+					throw upgradeEx;
 				}
 			}
 
@@ -1609,8 +1600,6 @@ namespace ManagedTWinData
 		{
 			// This form never disposes an existing instance, since it has no blocked argument. It
 			// builds an object only when none exists.
-			MTWinDBUpgradeRequiredException exception = null;
-
 			if( m_pInstance == null ) 
 			{
 				try
@@ -1628,11 +1617,10 @@ namespace ManagedTWinData
 				}
 				catch(MTWinDBUpgradeRequiredException upgradeEx)
 				{
-					exception = upgradeEx;
 					// The flag is set here as in the other overloads, so later calls see it too.
 					m_UpgradeNeeded = true;
 					
-					throw exception;
+					throw upgradeEx;
 				}
 			}
 
@@ -1646,7 +1634,7 @@ namespace ManagedTWinData
 			// upgrade requirement seen earlier still steers the next construction.
 			if( m_pInstance != null ) 
 			{
-                (m_pInstance as IDisposable).Dispose();
+                m_pInstance.Dispose();
                 m_pInstance = null;
 			}
 		} // End of Destroy
@@ -1720,7 +1708,7 @@ namespace ManagedTWinData
 			// the field so Instance can build a new one.
 			if( m_pInstance != null ) 
 			{
-                (m_pInstance as IDisposable).Dispose();
+                m_pInstance.Dispose();
                 m_pInstance = null;
 			}
 		} // End of Destroy

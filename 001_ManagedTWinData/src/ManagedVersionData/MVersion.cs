@@ -29,7 +29,7 @@ namespace ManagedVersionData
 		{
 			if( m_pInstance != null ) 
 			{
-                (m_pInstance as IDisposable).Dispose();
+                m_pInstance.Dispose();
                 m_pInstance = null;
 			}
 		} // End of Destroy	
