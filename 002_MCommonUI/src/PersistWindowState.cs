@@ -7,23 +7,9 @@ namespace MCommonUI
 {
 	public class PersistWindowState : Component
 	{
-		private WindowStateDelegate m_loadStateHandler;
 		public delegate void WindowStateDelegate(object sender);
-		public event WindowStateDelegate LoadStateEvent
-		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add { this.m_loadStateHandler = (WindowStateDelegate) Delegate.Combine(this.m_loadStateHandler, value); }
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove { this.m_loadStateHandler = (WindowStateDelegate) Delegate.Remove(this.m_loadStateHandler, value); }
-		}
-		private WindowStateDelegate m_saveStateHandler;
-		public event WindowStateDelegate SaveStateEvent
-		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add { this.m_saveStateHandler = (WindowStateDelegate) Delegate.Combine(this.m_saveStateHandler, value); }
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove { this.m_saveStateHandler = (WindowStateDelegate) Delegate.Remove(this.m_saveStateHandler, value); }
-		}
+		public event WindowStateDelegate LoadStateEvent;
+		public event WindowStateDelegate SaveStateEvent;
 
 		FormWindowState m_WindowState;
 		Form m_RestoreFormSetting;
@@ -87,9 +73,9 @@ namespace MCommonUI
 				m_WindowState = FormWindowState.Normal;
 			ShellInterop.WritePrivateProfileString("Review", "WindowState", m_WindowState.ToString(), "WEEG.ini");
 
-			if (m_saveStateHandler != null)
+			if (SaveStateEvent != null)
 			{
-				m_saveStateHandler(this);
+				SaveStateEvent(this);
 			}
 		}
 
@@ -114,9 +100,9 @@ namespace MCommonUI
 			m_RestoreFormSetting.Location = new Point(int.Parse(sLeftValue), int.Parse(sTopValue));
 			m_RestoreFormSetting.Size = new Size(int.Parse(sWidthValue), int.Parse(sHeightValue));
 
-			if (m_loadStateHandler != null)
+			if (LoadStateEvent != null)
 			{
-				m_loadStateHandler(this);
+				LoadStateEvent(this);
 			}
 		}
 	}
