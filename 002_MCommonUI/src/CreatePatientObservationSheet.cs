@@ -34,7 +34,6 @@ namespace MCommonUI
 
             if (!bPatObsClose && !bFormFound)
             {
-                PatientObsSheetObj = null;
                 PatientObsSheetObj = new PatientObservationSheet(strCurrentFileName);
                 PatientObsSheetObj.Show();
             }

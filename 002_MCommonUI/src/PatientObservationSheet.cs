@@ -450,7 +450,7 @@ namespace MCommonUI
                 bool blnIsWritable = false;
 
                 // Name of the root element whose following node carries the patient and date text.
-                string strBuffer = "PATIENTOBSERVATIONS";
+                string strRootElement = "PATIENTOBSERVATIONS";
                 string strObservationXmlFile = m_strCurrentFileName + "\\Observation.xml";
                 
                 m_strObservationXmlFile = strObservationXmlFile;
@@ -537,11 +537,8 @@ namespace MCommonUI
                 // "...</PATIENTOBSERVATIONS>\0\0" becomes "... \0\0</PATIENTOBSERVATIONS>".
                 strText = strText.Replace("</PATIENTOBSERVATIONS>", " ");
                 strText += "</PATIENTOBSERVATIONS>";
-                string Str = strText;
-                // The one-element array holds '\0', so Trim removes nul characters only from the
-                // two ends.
-                char[] array = new char[1];
-                strText = Str.Trim(array);
+                // Trim removes nul characters only from the two ends.
+                strText = strText.Trim('\0');
                 // Nuls left inside the text, such as those now sitting before the appended tag,
                 // become spaces so the XML reader accepts them.
                 strText = strText.Replace('\0', ' ');
@@ -562,11 +559,11 @@ namespace MCommonUI
                 {
                     txtIn.MoveToElement();
                     strText = txtIn.Name;
-                    if (strText.Equals(strBuffer))
+                    if (strText.Equals(strRootElement))
                     {
                         txtIn.Read();
                         txtIn.MoveToElement();
-                        strText = txtIn.Value.ToString();
+                        strText = txtIn.Value;
                         break;
                     }
                 }
