@@ -18,7 +18,7 @@ namespace MCommonUI
 		private int m_rowPos;
 		private bool m_newPage;
 		private int m_pageNo;
-		private int m_pageHeight;
+		private int m_rowHeight;
 		private int m_pageCount;
 		private ArrayList m_columnLefts = new ArrayList();
 		private ArrayList m_columnWidths = new ArrayList();
@@ -156,7 +156,7 @@ namespace MCommonUI
 			int columnWidth;
 			double rowsPrinted = 0;
 			int topMargin = e.MarginBounds.Top;
-			int rightMargin = e.MarginBounds.Left;
+			int columnLeft = e.MarginBounds.Left;
 
 			// On the first page, we need to run some specific tasks
 			if (m_pageNo == 1)
@@ -164,7 +164,7 @@ namespace MCommonUI
 				// First, reset some values
 				m_columnLefts.Clear();
 				m_columnWidths.Clear();
-				m_pageHeight = 0;
+				m_rowHeight = 0;
 				m_pageCount = 0;
 
 				// Second, based on the column width proportion and the document width
@@ -175,11 +175,11 @@ namespace MCommonUI
 					{
 						double columnActualWidth = (Convert.ToDouble(col.Width) / m_totalWidth) * m_totalWidth * (Convert.ToDouble(e.MarginBounds.Width) / m_totalWidth);
 						columnWidth = Convert.ToInt32(Math.Floor(columnActualWidth));
-						m_pageHeight = Math.Max(m_pageHeight, Convert.ToInt32(e.Graphics.MeasureString(col.HeaderText, col.InheritedStyle.Font, columnWidth).Height) + 11);
+						m_rowHeight = Math.Max(m_rowHeight, Convert.ToInt32(e.Graphics.MeasureString(col.HeaderText, col.InheritedStyle.Font, columnWidth).Height) + 11);
 
-						m_columnLefts.Add(rightMargin);
+						m_columnLefts.Add(columnLeft);
 						m_columnWidths.Add(columnWidth);
-						rightMargin += columnWidth;
+						columnLeft += columnWidth;
 
 					}
 				}
@@ -192,7 +192,7 @@ namespace MCommonUI
 				DataGridViewRow row = m_DataGridViewToPrint.Rows[m_rowPos];
 
 				// Checks whether the row, printed below the current position, fits on the remaining page space
-				if (topMargin + 2 * m_pageHeight > e.MarginBounds.Height + e.MarginBounds.Top)
+				if (topMargin + 2 * m_rowHeight > e.MarginBounds.Height + e.MarginBounds.Top)
 				{
 					DrawFooter(e, rowsPrinted);
 					m_newPage = true;
@@ -233,11 +233,11 @@ namespace MCommonUI
 					{
 						if (GridCol.Visible)
 						{
-							e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight));
-							e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight));
+							e.Graphics.FillRectangle(Brushes.LightGray, new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_rowHeight));
+							e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_rowHeight));
 							using (SolidBrush headerBrush = new SolidBrush(GridCol.InheritedStyle.ForeColor))
 								e.Graphics.DrawString(GridCol.HeaderText, GridCol.InheritedStyle.Font, headerBrush,
-									new RectangleF(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_pageHeight), m_stringFormat);
+									new RectangleF(Convert.ToInt32(m_columnLefts[i]), topMargin, Convert.ToInt32(m_columnWidths[i]), m_rowHeight), m_stringFormat);
 							i++;
 						}
 					}
@@ -245,7 +245,7 @@ namespace MCommonUI
 					m_newPage = false;
 				}
 
-				topMargin += m_pageHeight;
+				topMargin += m_rowHeight;
 				int j = 0;
 				// Printing Cells
 				foreach (DataGridViewCell cell in row.Cells)
@@ -258,8 +258,8 @@ namespace MCommonUI
 
 						using (SolidBrush cellBrush = new SolidBrush(cell.InheritedStyle.ForeColor))
 							e.Graphics.DrawString(sCellValue, cell.InheritedStyle.Font, cellBrush,
-								new RectangleF(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_pageHeight), m_stringFormat);
-						e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_pageHeight));
+								new RectangleF(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_rowHeight), m_stringFormat);
+						e.Graphics.DrawRectangle(Pens.Black, new Rectangle(Convert.ToInt32(m_columnLefts[j]), topMargin, Convert.ToInt32(m_columnWidths[j]), m_rowHeight));
 						j++;
 					}                        
 				}
@@ -285,7 +285,7 @@ namespace MCommonUI
 				m_pageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(m_DataGridViewToPrint.Rows.Count) / RowsPerPage));
 			}
 
-			string footer = string.Format("Page {0} of {1}", m_pageNo.ToString(), m_pageCount.ToString()).ToString();
+			string footer = string.Format("Page {0} of {1}", m_pageNo.ToString(), m_pageCount.ToString());
 
 			e.Graphics.DrawString(
 				footer, m_DataGridViewToPrint.Font, Brushes.Black,
