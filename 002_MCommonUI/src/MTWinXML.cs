@@ -262,9 +262,8 @@ namespace MCommonUI
                                 writer.WriteEndElement();
                             }
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
-                            _ = e.Message;
                         }
                     }
                     writer.WriteEndElement();
